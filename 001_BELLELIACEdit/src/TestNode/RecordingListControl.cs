@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using DeviceData.data;
-using principal.data;
 
 namespace TestNodeConsole
 {

@@ -44,6 +44,7 @@ namespace TestNodeConsole
         {
             label_Recording_Item.Text = item;
             label_Recording_Descr.Text = description;
+            label_Recording_Item.Visible = label_Recording_Descr.Visible = true;
         }
     }
 }

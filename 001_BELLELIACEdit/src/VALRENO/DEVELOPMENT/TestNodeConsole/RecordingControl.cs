@@ -13,9 +13,9 @@ namespace TestNodeConsole
 
         public RecordingControl(Config config, InfoControl ic) : base(config)
         {
-            InitializeComponent();
-
             infoContr = ic;
+
+            InitializeComponent();
         }
 
         public void SetRecording(Recording rec)

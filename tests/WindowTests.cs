@@ -1,0 +1,37 @@
+using System.Linq;
+using System.Windows.Forms;
+using TestNodeConsole;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TestNodeConsole.Tests
+{
+    public class WindowTests
+    {
+        internal static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void EditMenuAddsNetworkDeviceAndRecordingToTheLists()
+        {
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                ToolStripMenuItem edit = (ToolStripMenuItem)form.MainMenuStrip.Items[1];
+                foreach (ToolStripItem item in edit.DropDownItems)
+                    item.PerformClick();
+
+                ListView networks = Find<ListView>(form, "deviceListView");
+                Assert.Single(networks.Items.Cast<ListViewItem>(), i => i.Tag is Network);
+                Assert.Single(networks.Items.Cast<ListViewItem>(), i => i.Tag is Device && i.Group.Name == "Network 000");
+
+                ListView recordings = Find<ListView>(form, "listView");
+                Assert.Single(recordings.Items.Cast<ListViewItem>(), i => i.Tag is Recording && i.Group.Name == "Recording 000");
+                Assert.Single(recordings.Items.Cast<ListViewItem>(), i => i.Tag is Device && i.Group.Name == "Available devices");
+            }
+        }
+    }
+}
