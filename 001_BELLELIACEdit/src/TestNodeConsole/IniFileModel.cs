@@ -167,7 +167,7 @@ namespace TestNodeConsole
                 switch (key.ToUpper())
                 {
                     case "USEDEVICE":
-                        r.UseDevice = ResolveDevices(sec[key], r, config);
+                        ResolveDevices(sec[key], r, config);
                         break;
                     case "SAVEMODE":
                         r.SaveMode = sec[key];
