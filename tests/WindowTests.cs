@@ -21,8 +21,8 @@ namespace TestNodeConsole.Tests
             {
                 form.Show();
                 ToolStripMenuItem edit = (ToolStripMenuItem)form.MainMenuStrip.Items[1];
-                foreach (ToolStripItem item in edit.DropDownItems)
-                    item.PerformClick();
+                foreach (string item in new[] { "addNetworkToolStripMenuItem", "addDeviceToolStripMenuItem", "addRecordingToolStripMenuItem" })
+                    edit.DropDownItems[item].PerformClick();
 
                 ListView networks = Find<ListView>(form, "deviceListView");
                 Assert.Single(networks.Items.Cast<ListViewItem>(), i => i.Tag is Network);

@@ -76,6 +76,21 @@ namespace ScanDLL
 
         }
 
+        public scannedDevice[] getScannedDevices()
+        {
+            scannedDevice[] devices = new scannedDevice[devList.Count];
+            for (int i = 0; i < devList.Count; i++)
+            {
+                String[] parts = (String[])devList[i];
+                devices[i] = new scannedDevice();
+                devices[i].setMKCode(parts[0]);
+                devices[i].setLocation(parts[1]);
+                devices[i].setFirmware(parts[2]);
+                devices[i].setIPAddress(parts[5]);
+            }
+            return devices;
+        }
+
         #region Form Stuff
         private IContainer components;
         private ProgressBar progressBar1;

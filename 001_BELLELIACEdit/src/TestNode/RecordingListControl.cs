@@ -78,11 +78,11 @@ namespace TestNodeConsole
         public void loadImageList()
         {
             int index = 1;
-            if (Directory.Exists(Application.StartupPath + "\\images"))
+            if (Directory.Exists(Application.StartupPath + Path.DirectorySeparatorChar + "images"))
             {
-                foreach (string filePath in Directory.GetFiles(Application.StartupPath + "\\images"))
+                foreach (string filePath in Directory.GetFiles(Application.StartupPath + Path.DirectorySeparatorChar + "images"))
                 {
-                    string[] path = filePath.Split(Convert.ToChar("\\"));
+                    string[] path = filePath.Split(Path.DirectorySeparatorChar);
                     if (path[path.Length - 1].Substring(path[path.Length - 1].IndexOf(".") + 1) == "ico"
                         && path[path.Length - 1].Substring(0, 2) == "MK")
                     {

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
+using ScanDLL;
 
 namespace TestNodeConsole
 {
@@ -152,6 +153,16 @@ namespace TestNodeConsole
             config.CreateRecording();
         }
 
+        private void scanNetworkToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (Dialog dialog = new Dialog(0, 3))
+            {
+                dialog.ShowDialog(this);
+                foreach (scannedDevice device in dialog.getScannedDevices())
+                    config.CreateDevice(device.getIpAddress(), device.getmKCode(), device.getLocation());
+            }
+        }
+
         private IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -179,6 +190,8 @@ namespace TestNodeConsole
             this.addNetworkToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addDeviceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addRecordingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.scanNetworkToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.tabControl = new System.Windows.Forms.TabControl();
             this.networksTabPage = new System.Windows.Forms.TabPage();
@@ -259,7 +272,9 @@ namespace TestNodeConsole
             this.editToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.addNetworkToolStripMenuItem,
             this.addDeviceToolStripMenuItem,
-            this.addRecordingToolStripMenuItem});
+            this.addRecordingToolStripMenuItem,
+            this.toolStripSeparator2,
+            this.scanNetworkToolStripMenuItem});
             this.editToolStripMenuItem.Name = "editToolStripMenuItem";
             this.editToolStripMenuItem.Text = "&Edit";
             // 
@@ -280,6 +295,12 @@ namespace TestNodeConsole
             this.addRecordingToolStripMenuItem.Name = "addRecordingToolStripMenuItem";
             this.addRecordingToolStripMenuItem.Text = "Add &Recording";
             this.addRecordingToolStripMenuItem.Click += new System.EventHandler(this.addRecordingToolStripMenuItem_Click);
+            // 
+            // scanNetworkToolStripMenuItem
+            // 
+            this.scanNetworkToolStripMenuItem.Name = "scanNetworkToolStripMenuItem";
+            this.scanNetworkToolStripMenuItem.Text = "&Scan Network...";
+            this.scanNetworkToolStripMenuItem.Click += new System.EventHandler(this.scanNetworkToolStripMenuItem_Click);
             // 
             // splitContainer
             // 
@@ -392,6 +413,8 @@ namespace TestNodeConsole
         private System.Windows.Forms.ToolStripMenuItem addNetworkToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addDeviceToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addRecordingToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripMenuItem scanNetworkToolStripMenuItem;
         private System.Windows.Forms.SplitContainer splitContainer;
         private System.Windows.Forms.TabControl tabControl;
         private System.Windows.Forms.TabPage networksTabPage;
