@@ -25,7 +25,7 @@ namespace TestNodeConsole
             
             data = System.Text.Encoding.ASCII.GetBytes("gnode04");            
             stream.Write(data, 0, data.Length);
-            stream.Read(data, 0, 100);
+            stream.Read(new Byte[100], 0, 100);
         }
         public void Close()
         {
@@ -34,34 +34,40 @@ namespace TestNodeConsole
         }
         public void arm()
         {
-
+            SendCommand("arm");
         }
         public void trigger()
-        { 
-        
+        {
+            SendCommand("trigger");
         }
         public void standby()
-        { 
-        
+        {
+            SendCommand("standby");
         }
         public void shutdown()
-        { 
-        
+        {
+            SendCommand("shutdown");
         }
 
         public void readStatistics()
-        { 
-        
+        {
+            SendCommand("readStatistics");
         }
         public void exit()
-        { 
-        
+        {
+            SendCommand("exit");
         }
         public void reconfigure()
-        { 
-        
+        {
+            SendCommand("reconfigure");
         }
-        
 
+        private void SendCommand(String command)
+        {
+            Byte[] data = System.Text.Encoding.ASCII.GetBytes(command);
+            stream.Write(data, 0, data.Length);
+            data = new Byte[100];
+            stream.Read(data, 0, data.Length);
+        }
     }
 }
