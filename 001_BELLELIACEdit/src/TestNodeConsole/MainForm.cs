@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using ScanDLL;
@@ -161,17 +160,6 @@ namespace TestNodeConsole
                 foreach (scannedDevice device in dialog.getScannedDevices())
                     config.CreateDevice(device.getIpAddress(), device.getmKCode(), device.getLocation());
             }
-        }
-
-        private IContainer components = null;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         #region Windows Form Designer generated code
