@@ -150,15 +150,12 @@ static void list_add(List *l, const char *name, size_t len)
 
 int GetPrivateProfileString(const char *section, const char *key, const char *def, char *buf, int size, const char *path)
 {
-    Lines f = read_lines(path);
     const char *name, *value;
     size_t len, valuelen;
     int result = 0;
     if (size <= 0)
-    {
-        free_lines(&f);
         return 0;
-    }
+    Lines f = read_lines(path);
     buf[0] = 0;
     if (section == NULL || key == NULL)
     {
