@@ -26,9 +26,11 @@ namespace TestNodeConsole.Tests
         public void WrittenConfigReadsBackTheSame()
         {
             Config config = new Config();
-            config.CreateNetwork();
-            config.CreateNetwork();
+            config.CreateNetwork().Virtual = true;
+            config.CreateNetwork().UDPBroadcast = true;
             config.Client.WriteSystemLog = true;
+            config.Client.LicenseCompany = "ACME";
+            config.Client.LicenseName = "Lab";
             Device first = Template(config, 0, "10.0.0.1");
             first.Name = "first";
             first.MKCode = "172";
@@ -59,7 +61,11 @@ namespace TestNodeConsole.Tests
             Config read = IniFileModel.ReadConfig(path);
 
             Assert.True(read.Client.WriteSystemLog);
+            Assert.Equal("ACME", read.Client.LicenseCompany);
+            Assert.Equal("Lab", read.Client.LicenseName);
             Assert.Equal(new[] { 0, 1 }, read.Networks.Select(n => n.Number));
+            Assert.Equal(new[] { true, false }, read.Networks.Select(n => n.Virtual));
+            Assert.Equal(new[] { false, true }, read.Networks.Select(n => n.UDPBroadcast));
             Assert.Equal(new[] { 0, 1, 2 }, read.Devices.Select(d => d.Number));
             Assert.Equal(new[] { 0, 1 }, read.Recordings.Select(r => r.Number));
             Recording readArchive = read.Recordings[0], readDatabase = read.Recordings[1];

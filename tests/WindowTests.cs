@@ -33,5 +33,25 @@ namespace TestNodeConsole.Tests
                 Assert.Single(recordings.Items.Cast<ListViewItem>(), i => i.Tag is Device && i.Group.Name == "Available devices");
             }
         }
+
+        [Fact]
+        public void NetworkPropertiesTakeVirtualAndUDPBroadcast()
+        {
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                ((ToolStripMenuItem)form.MainMenuStrip.Items[1]).DropDownItems["addNetworkToolStripMenuItem"].PerformClick();
+                ListViewItem item = Find<ListView>(form, "deviceListView").Items.Cast<ListViewItem>().Single(i => i.Tag is Network);
+                item.Selected = true;
+
+                Find<CheckBox>(form, "VirtualCheckBox").Checked = true;
+                Find<CheckBox>(form, "UDPBroadcastCheckBox").Checked = true;
+
+                Assert.True(form.ValidateChildren());
+                Network network = (Network)item.Tag;
+                Assert.True(network.Virtual);
+                Assert.True(network.UDPBroadcast);
+            }
+        }
     }
 }

@@ -26,6 +26,8 @@ namespace TestNodeConsole
         protected override void GetParameters()
         {
             currentNetwork.Type = "GANT_SOCKET";
+            currentNetwork.Virtual = GetControlValue(VirtualCheckBox);
+            currentNetwork.UDPBroadcast = GetControlValue(UDPBroadcastCheckBox);
             config.Modified = true;
         }
 

@@ -93,6 +93,9 @@ namespace TestNodeConsole
                     case "VIRTUAL":
                         n.Virtual = "1".Equals(sec[key]);
                         break;
+                    case "UDPBROADCAST":
+                        n.UDPBroadcast = "1".Equals(sec[key]);
+                        break;
                 }
             }
         }

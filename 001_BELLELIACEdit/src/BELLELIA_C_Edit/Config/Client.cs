@@ -5,7 +5,9 @@ namespace TestNodeConsole
         string dataPort;
         string saveTimer;
 
+        [IniFile]
         public string LicenseCompany { get; set; }
+        [IniFile]
         public string LicenseName { get; set; }
 
         [IniFile]

@@ -19,7 +19,9 @@ namespace TestNodeConsole
                     throw new Exception("Only GANT_SOCKET allowed for Network Type");
             }
         }
+        [IniFile]
         public bool Virtual { get; set; }
+        [IniFile]
         public bool UDPBroadcast { get; set; }
 
         public override string ToString()
