@@ -10,6 +10,9 @@ namespace TestNodeConsole.Tests
 {
     public class ScanTests : IDisposable
     {
+        const string TwoDevices =
+            "MK: 172\tLOC:Hall 1\tFW: V2.01\tSN: 0815\tSIP:0.0.0.0\tIP: 192.168.1.10\tDHC:on\tMAC:00:11:22:33:44:55\n" +
+            "MK: 999\tLOC:Test bench\tFW: V1.00\tSN: 4711\tSIP:10.1.1.11\tIP: 192.168.1.11\tDHC:off\tMAC:00:11:22:33:44:66\n";
         readonly string scanFile = Path.GetTempFileName();
         // the icons are looked for beside the running exe, which is the test host here
         readonly string images = Path.Combine(Application.StartupPath, "images");
@@ -64,9 +67,7 @@ namespace TestNodeConsole.Tests
         [Fact]
         public void ScannedDevicesBecomeAvailableDevicesWithTheirIcons()
         {
-            File.WriteAllText(scanFile,
-                "MK: 172\tLOC:Hall 1\tFW: V2.01\tSN: 0815\tSIP:0.0.0.0\tIP: 192.168.1.10\tMAC:00:11:22:33:44:55\n" +
-                "MK: 999\tLOC:Test bench\tFW: V1.00\tSN: 4711\tSIP:0.0.0.0\tIP: 192.168.1.11\tMAC:00:11:22:33:44:66\n");
+            File.WriteAllText(scanFile, TwoDevices);
             using (MainForm form = new MainForm())
             {
                 ListViewItem[] items = ScanFromTheWindow(form);
@@ -84,6 +85,25 @@ namespace TestNodeConsole.Tests
                 Assert.Equal(hallItem.ImageList.Images.IndexOfKey("172"), hallItem.ImageIndex);
                 Assert.True(benchItem.ImageIndex > 0);
                 Assert.Equal(benchItem.ImageList.Images.IndexOfKey("x"), benchItem.ImageIndex);
+            }
+        }
+
+        [Fact]
+        public void SelectedDeviceShowsItsValuesBesideTheCaptions()
+        {
+            File.WriteAllText(scanFile, TwoDevices);
+            using (Dialog dialog = new Dialog(0, 3))
+            {
+                dialog.Show();
+                if (dialog.getScannedDevices().Length == 0)
+                    dialog.NetworkScan();
+
+                WindowTests.Find<ListView>(dialog, "listViewDevices").Items[1].Selected = true;
+
+                string[] labels = { "label_Type", "label_Name", "label_Serial", "label_Static", "label_IP", "label1", "label_Mac", "label_AdapterInfo" };
+                Assert.Equal(new[] { "Type: 999", "Name: Test bench", "Serial Number: 4711", "Stat. IP address: 10.1.1.11",
+                    "Act. IP address: 192.168.1.11", "DHCP Mode: off", "Mac Address: 00:11:22:33:44:66", "Adapter: " + scanFile },
+                    labels.Select(name => WindowTests.Find<Label>(dialog, name).Text));
             }
         }
 

@@ -14,6 +14,7 @@ namespace ScanDLL
         private int scanTM;
         private System.Collections.ArrayList devList;
         private bool ready;
+        private String adapter;
        
         public Dialog(int ex, int st)
         {
@@ -61,6 +62,7 @@ namespace ScanDLL
                 parts[parts.Length - 1] = parts[parts.Length - 1].Substring(0, 17);
 
                 devList.Add(parts);
+                adapter = adapterInfo.ToString();
 
 
                 desc = new ListViewItem(parts[1]+ "\r\n" + parts[5]);
@@ -308,7 +310,18 @@ namespace ScanDLL
 
         private void listViewDevices_SelectedIndexChanged(object sender, EventArgs e)
         {
-         
+            if (listViewDevices.SelectedIndices.Count != 1)
+                return;
+            String[] parts = (String[])devList[listViewDevices.SelectedIndices[0]];
+            label_Type.Text = "Type: " + parts[0];
+            label_Name.Text = "Name: " + parts[1];
+            label_Firmware.Text = "Firmware: " + parts[2];
+            label_Serial.Text = "Serial Number: " + parts[3];
+            label_Static.Text = "Stat. IP address: " + parts[4];
+            label_IP.Text = "Act. IP address: " + parts[5];
+            label1.Text = "DHCP Mode: " + parts[6];
+            label_Mac.Text = "Mac Address: " + parts[parts.Length - 1];
+            label_AdapterInfo.Text = "Adapter: " + adapter;
         }
             
         #endregion

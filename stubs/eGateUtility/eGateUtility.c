@@ -4,11 +4,12 @@
  * program's folder. The network it scans is a text file named by the environment variable
  * EGATE_SCAN_FILE, one device's info a line (blank lines are skipped); the lines are handed on
  * as they are. A line holds tab-separated fields, each after a 4-character label, the MAC
- * address (17 characters) last: 0 MK code, 1 name/location, 2 firmware, 5 IP address, e.g.
+ * address (17 characters) last: 0 MK code, 1 name/location, 2 firmware, 3 serial number,
+ * 4 static IP address, 5 IP address, 6 DHCP mode, 7 MAC address, e.g.
  *
- *   MK: 172<TAB>LOC:Hall 1<TAB>FW: V2.01<TAB>SN: 0815<TAB>SIP:0.0.0.0<TAB>IP: 192.168.1.10<TAB>MAC:00:11:22:33:44:55
+ *   MK: 173<TAB>LOC:Test bench<TAB>FW: V2.10<TAB>SN: 4711<TAB>SIP:10.1.1.11<TAB>IP: 192.168.1.11<TAB>DHC:off<TAB>MAC:00:11:22:33:44:66
  *
- * The callers' buffers hold 1024 characters.
+ * The adapter info handed back is the scan file's path. The callers' buffers hold 1024 characters.
  */
 #include <stdio.h>
 #include <stdlib.h>
