@@ -47,7 +47,7 @@ namespace ScanDLL
             char device_tab = Convert.ToChar("\t");
 
             //find first response of device in network
-            status = _CDDLG_IdentifyDevices_First(extCMD, 3.0, adapterInfo, deviceInfo, error);
+            status = _CDDLG_IdentifyDevices_First(extCMD, scanTM, adapterInfo, deviceInfo, error);
             while (status == 0)
             {
                 String[] parts = deviceInfo.ToString().Split(device_tab);
