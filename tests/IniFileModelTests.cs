@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using TestNodeConsole;
 using Xunit;
 
@@ -110,6 +111,34 @@ namespace TestNodeConsole.Tests
 
             Assert.Equal(new[] { "10.0.0.2" }, reopened.Recordings[0].UseDevice.Select(d => d.Address));
             Assert.Single(reopened.Devices);
+        }
+
+        [Fact]
+        public void DevicesStayWithTheirRecordingWhenOpeningClosesAGapInTheNumbers()
+        {
+            File.WriteAllText(path, "[DEVICE_000]\r\nAddress=10.0.0.1\r\n[RECORDING_000]\r\nSaveFormat=GED\r\n[RECORDING_002]\r\nUseDevice=0\r\n");
+            RecordingListControl list = new RecordingListControl();
+
+            list.SetConfig(IniFileModel.ReadConfig(path));
+
+            ListViewItem device = WindowTests.Find<ListView>(list, "listView").Items.Cast<ListViewItem>().Single(i => i.Tag is Device);
+            Assert.Equal("Recording 001", device.Group.Name);
+        }
+
+        [Fact]
+        public void DeletingANetworkTakesItsDevicesOutOfTheRecordings()
+        {
+            Config config = new Config();
+            config.CreateNetwork();
+            Network second = config.CreateNetwork();
+            Recording recording = config.CreateRecording();
+            config.RecordingUseDevice(recording, Template(config, 0, "10.0.0.1"));
+            config.RecordingUseDevice(recording, Template(config, 1, "10.0.1.1"));
+
+            config.RemoveNetwork(second);
+            IniFileModel.WriteConfig(path, config);
+
+            Assert.Equal(new[] { "10.0.0.1" }, IniFileModel.ReadConfig(path).Recordings[0].UseDevice.Select(d => d.Address));
         }
 
         [Fact]

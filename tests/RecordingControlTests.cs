@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Windows.Forms;
 using TestNodeConsole;
 using Xunit;
@@ -64,6 +65,33 @@ namespace TestNodeConsole.Tests
             Assert.Equal("db.local", recording.DBLink);
             Assert.Equal("values", recording.DBTable);
             Assert.Null(recording.DBUser);
+        }
+
+        [Fact]
+        public void ArchiveSettingsOfTheRecordingShownBeforeDoNotStay()
+        {
+            Recording first = config.CreateRecording();
+            first.StatisticDir = "stat";
+            first.FTPSite = "ftp.local";
+            first.FTPUser = "node";
+            Recording ftpOnly = config.CreateRecording();
+            ftpOnly.FTPSite = "ftp.other";
+            ArchiveControl archive = new ArchiveControl(config, control);
+            Form archiveForm = new Form();
+            archiveForm.Controls.Add(archive);
+            MethodInfo setRecording = typeof(ArchiveControl).GetMethod("SetRecording", BindingFlags.NonPublic | BindingFlags.Instance);
+            setRecording.Invoke(archive, new object[] { first });
+
+            setRecording.Invoke(archive, new object[] { ftpOnly });
+            Assert.True(archiveForm.ValidateChildren());
+            Assert.Null(ftpOnly.StatisticDir);
+            Assert.Equal("ftp.other", ftpOnly.FTPSite);
+            Assert.Null(ftpOnly.FTPUser);
+
+            setRecording.Invoke(archive, new object[] { recording });
+            Assert.True(archiveForm.ValidateChildren());
+            Assert.Null(recording.FTPSite);
+            Assert.Null(recording.FTPUser);
         }
 
         [Fact]

@@ -1,4 +1,6 @@
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TestNodeConsole;
 using Xunit;
@@ -31,6 +33,26 @@ namespace TestNodeConsole.Tests
                 ListView recordings = Find<ListView>(form, "listView");
                 Assert.Single(recordings.Items.Cast<ListViewItem>(), i => i.Tag is Recording && i.Group.Name == "Recording 000");
                 Assert.Single(recordings.Items.Cast<ListViewItem>(), i => i.Tag is Device && i.Group.Name == "Available devices");
+            }
+        }
+
+        [Fact]
+        public void FileDraggedFromOutsideIsNotTakenOnARecording()
+        {
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                ((ToolStripMenuItem)form.MainMenuStrip.Items[1]).DropDownItems["addRecordingToolStripMenuItem"].PerformClick();
+                Find<TabControl>(form, "tabControl").SelectedIndex = 1;
+                ListView list = Find<ListView>(form, "listView");
+                Rectangle item = list.Items.Cast<ListViewItem>().Single(i => i.Tag is Recording).Bounds;
+                Point over = list.PointToScreen(new Point(item.X + item.Width / 2, item.Y + item.Height / 2));
+                DragEventArgs drag = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { "node.ini" }),
+                    0, over.X, over.Y, DragDropEffects.Copy, DragDropEffects.None);
+
+                typeof(Control).GetMethod("OnDragEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { drag });
+
+                Assert.Equal(DragDropEffects.None, drag.Effect);
             }
         }
 

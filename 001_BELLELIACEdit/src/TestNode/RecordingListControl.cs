@@ -86,7 +86,8 @@ namespace TestNodeConsole
                     if (path[path.Length - 1].Substring(path[path.Length - 1].IndexOf(".") + 1) == "ico"
                         && path[path.Length - 1].Substring(0, 2) == "MK")
                     {
-                        imageList.Images.Add(filePath, (Image)new Bitmap(filePath));
+                        using (Bitmap icon = new Bitmap(filePath))
+                            imageList.Images.Add(filePath, (Image)new Bitmap(icon));
                         imageList.Images.SetKeyName(index, path[path.Length - 1].Substring(2, path[path.Length - 1].IndexOf(".") - 2));
                         index++;
                     }
@@ -349,7 +350,7 @@ namespace TestNodeConsole
         private void OnDragEnter(object sender, DragEventArgs e)
         {
             ListViewItem hoverItem = GetHoverItem(e);
-            if (CanDropOn(hoverItem))
+            if (dragItem != null && CanDropOn(hoverItem))
             {
                 e.Effect = DragDropEffects.Copy;
             }

@@ -22,7 +22,7 @@ namespace TestNodeConsole
                     Top = 0;
                     pictureBox1.Visible = true;
                 }
-                Height = Parent.Bottom - Top - 40;
+                Height = Parent.ClientSize.Height - Top - 40;
                 if (showImage || Parent.Controls.Count == 1)
                 {
                     pictureBox1.Visible = true;

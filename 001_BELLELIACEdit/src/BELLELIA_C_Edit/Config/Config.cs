@@ -27,7 +27,7 @@ namespace TestNodeConsole
             int index = 0;
             devices.ForEach(d => d.Number = index++);
             index = 0;
-            recordings.ForEach(r => r.Number = index++);
+            recordings.ForEach(r => { r.Number = index++; r.UseDevice.ForEach(d => d.RecordingIndex = r.Number); });
         }
 
         public Client Client { get { return client; } }
@@ -51,6 +51,8 @@ namespace TestNodeConsole
                 if (dev.NetworkIndex == net.Number)
                     FireDeviceRemoved(dev);
             }
+            foreach (Recording rec in recordings)
+                rec.UseDevice.RemoveAll(d => d.NetworkIndex == net.Number);
             devices.RemoveAll(d => d.NetworkIndex == net.Number);
         }
         public IList<Network> Networks { get { return networks; } }

@@ -42,6 +42,9 @@ namespace TestNodeConsole
                 FTPPassTextBox.Text = rec.FTPPass;
                 SaveFTPDirTextBox.Text = rec.SaveFTPDir;
             }
+            // unchecking a box clears its fields and writes all fields to rec, so it comes once they all show rec
+            checkBox_Statistic.Checked = rec.StatisticDir != null;
+            checkBox_FTP.Checked = rec.FTPSite != null;
         }
 
         protected override void GetParameters()

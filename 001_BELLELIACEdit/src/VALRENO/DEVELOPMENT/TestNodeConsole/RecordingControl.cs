@@ -77,6 +77,8 @@ namespace TestNodeConsole
 
         private void OnSaveFormatChanged(object sender, EventArgs e)
         {
+            if (storagePanel.Controls.Count > 0)
+                storagePanel.Controls[0].Dispose();
             storagePanel.Controls.Clear();
             if (SaveFormatComboBox.SelectedItem.ToString().StartsWith("DATABASE"))
             {
