@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using ScanDLL;
 
 namespace TestNodeConsole
 {
@@ -11,9 +10,9 @@ namespace TestNodeConsole
     {
         Recording currentRecording = null;
 
-        public ArchiveControl(Config config, RecordingControl rec): base(config) 
+        public ArchiveControl(Config config, RecordingControl recordingControl): base(config) 
         {
-            rControl = rec;
+            this.recordingControl = recordingControl;
             InitializeComponent();
         }
 
@@ -31,7 +30,7 @@ namespace TestNodeConsole
             if (rec.StatisticDir != null)
             {
                 checkBox_Statistic.Checked = true;
-                TextBox_Staitstics.Text = rec.StatisticDir;
+                TextBox_Statistics.Text = rec.StatisticDir;
                 numericUpDown_Statistic_Duration.Text = rec.StatisticDuration;
             }
             if (rec.FTPSite != null)
@@ -57,7 +56,7 @@ namespace TestNodeConsole
             currentRecording.ArchiveMaxMB = GetControlValue(ArchiveMaxMBUpDown);
             currentRecording.ArchiveMaxFiles = GetControlValue(ArchiveMaxFilesUpDown);
             currentRecording.SaveDuration = GetControlValue(SaveDurationUpDown);
-            currentRecording.StatisticDir = GetControlValue(TextBox_Staitstics);
+            currentRecording.StatisticDir = GetControlValue(TextBox_Statistics);
             currentRecording.StatisticDuration = GetControlValue(numericUpDown_Statistic_Duration);
             currentRecording.FTPSite = GetControlValue(FTPSiteTextBox);
             currentRecording.FTPUser = GetControlValue(FTPUserTextBox);
@@ -65,7 +64,7 @@ namespace TestNodeConsole
             currentRecording.SaveFTPDir = GetControlValue(SaveFTPDirTextBox);
         }
 
-        RecordingControl rControl = null;
+        RecordingControl recordingControl = null;
 
         private void button_Folder_Click(object sender, EventArgs e)
         {
@@ -76,7 +75,7 @@ namespace TestNodeConsole
         private void button_Statistics_Click(object sender, EventArgs e)
         {
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
-                TextBox_Staitstics.Text = folderBrowserDialog.SelectedPath;
+                TextBox_Statistics.Text = folderBrowserDialog.SelectedPath;
         }
 
         private void checkBox_Statistic_CheckedChanged(object sender, EventArgs e)
@@ -85,13 +84,13 @@ namespace TestNodeConsole
                 groupBox_Statistics.Enabled = true;
             else
             {
-                TextBox_Staitstics.Text = null;
+                TextBox_Statistics.Text = null;
                 groupBox_Statistics.Enabled = false;
                 GetParameters();
             }
         }
 
-        private void checkBox2_CheckedChanged(object sender, EventArgs e)
+        private void checkBox_FTP_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBox_FTP.Checked)
                 groupBox_FTP.Enabled = true;
@@ -159,7 +158,7 @@ namespace TestNodeConsole
             this.numericUpDown_Statistic_Duration = new System.Windows.Forms.NumericUpDown();
             this.label_Statistic_Duration = new System.Windows.Forms.Label();
             this.button_Statistics = new System.Windows.Forms.Button();
-            this.TextBox_Staitstics = new System.Windows.Forms.TextBox();
+            this.TextBox_Statistics = new System.Windows.Forms.TextBox();
             this.label_Statistics = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.ArchiveMaxDiskPercentageUpDown)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ArchiveMaxMBUpDown)).BeginInit();
@@ -430,7 +429,7 @@ namespace TestNodeConsole
             this.checkBox_FTP.Text = "Save to remote FTP server";
             this.toolTip_Archive.SetToolTip(this.checkBox_FTP, "If enabled, the archive files will not be written to the destination directory,\r\nbefore the data is collected completely.");
             this.checkBox_FTP.UseVisualStyleBackColor = true;
-            this.checkBox_FTP.CheckedChanged += new System.EventHandler(this.checkBox2_CheckedChanged);
+            this.checkBox_FTP.CheckedChanged += new System.EventHandler(this.checkBox_FTP_CheckedChanged);
             // 
             // checkBox_Statistic
             // 
@@ -501,7 +500,7 @@ namespace TestNodeConsole
             this.groupBox_Statistics.Controls.Add(this.numericUpDown_Statistic_Duration);
             this.groupBox_Statistics.Controls.Add(this.label_Statistic_Duration);
             this.groupBox_Statistics.Controls.Add(this.button_Statistics);
-            this.groupBox_Statistics.Controls.Add(this.TextBox_Staitstics);
+            this.groupBox_Statistics.Controls.Add(this.TextBox_Statistics);
             this.groupBox_Statistics.Controls.Add(this.label_Statistics);
             this.groupBox_Statistics.Enabled = false;
             this.groupBox_Statistics.Location = new System.Drawing.Point(6, 189);
@@ -556,12 +555,12 @@ namespace TestNodeConsole
             this.button_Statistics.UseVisualStyleBackColor = true;
             this.button_Statistics.Click += new System.EventHandler(this.button_Statistics_Click);
             // 
-            // TextBox_Staitstics
+            // TextBox_Statistics
             // 
-            this.TextBox_Staitstics.Location = new System.Drawing.Point(78, 19);
-            this.TextBox_Staitstics.Name = "TextBox_Staitstics";
-            this.TextBox_Staitstics.Size = new System.Drawing.Size(222, 20);
-            this.TextBox_Staitstics.TabIndex = 19;
+            this.TextBox_Statistics.Location = new System.Drawing.Point(78, 19);
+            this.TextBox_Statistics.Name = "TextBox_Statistics";
+            this.TextBox_Statistics.Size = new System.Drawing.Size(222, 20);
+            this.TextBox_Statistics.TabIndex = 19;
             // 
             // label_Statistics
             // 
@@ -627,7 +626,7 @@ namespace TestNodeConsole
         private System.Windows.Forms.Label label_Duration;
         private System.Windows.Forms.GroupBox groupBox_Statistics;
         private System.Windows.Forms.Button button_Statistics;
-        private System.Windows.Forms.TextBox TextBox_Staitstics;
+        private System.Windows.Forms.TextBox TextBox_Statistics;
         private System.Windows.Forms.Label label_Statistics;
         private System.Windows.Forms.NumericUpDown numericUpDown_Statistic_Duration;
         private System.Windows.Forms.Label label_Statistic_Duration;

@@ -63,14 +63,14 @@ namespace TestNodeConsole
 
         public string UserLabel
         {
-            get { return GetDeviceID(this); }
+            get { return GetUserLabel(this); }
         }
 
         [IniFile]
         public string MKCode { get; set; }
         public string Location { get; set; }
 
-        static string GetDeviceID(Device device)
+        static string GetUserLabel(Device device)
         {
             string userLabel = String.Format("Device {0:000}", device.Number);
             if (device.Name != null)

@@ -98,7 +98,7 @@ namespace TestNodeConsole
             while (p < length)
             {
                 q = p;
-                while (buf[q] != (byte)0) q++;
+                while (buf[q] != 0) q++;
                 if (q > p)
                     strings.Add(System.Text.Encoding.ASCII.GetString(buf, p, q - p));
                 p = q + 1;

@@ -158,7 +158,7 @@ namespace TestNodeConsole
             {
                 dialog.ShowDialog(this);
                 foreach (scannedDevice device in dialog.getScannedDevices())
-                    config.CreateDevice(device.getIpAddress(), device.getmKCode(), device.getLocation());
+                    config.CreateDevice(device.getIpAddress(), device.getMKCode(), device.getLocation());
             }
         }
 

@@ -9,11 +9,11 @@ namespace TestNodeConsole
     {
         Recording currentRecording;
 
-        InfoControl infoContr;
+        InfoControl infoControl;
 
-        public RecordingControl(Config config, InfoControl ic) : base(config)
+        public RecordingControl(Config config, InfoControl infoControl) : base(config)
         {
-            infoContr = ic;
+            this.infoControl = infoControl;
 
             InitializeComponent();
         }
@@ -103,7 +103,7 @@ namespace TestNodeConsole
 
         private void SaveStatusComboBox_MouseEnter(object sender, EventArgs e)
         {
-            infoContr.setInfoText("Save Status:", "Defines the start status of test.node");
+            infoControl.setInfoText("Save Status:", "Defines the start status of test.node");
         }
 
         private void label2_MouseEnter(object sender, EventArgs e)
@@ -113,12 +113,12 @@ namespace TestNodeConsole
 
         private void SaveModeComboBox_MouseEnter(object sender, EventArgs e)
         {
-            infoContr.setInfoText("Save Mode:", "Defines the Methode how data should be saved: ");
+            infoControl.setInfoText("Save Mode:", "Defines the Methode how data should be saved: ");
         }
 
         private void SaveFormatComboBox_MouseEnter(object sender, EventArgs e)
         {
-            infoContr.setInfoText("Save Format:", "Defines the Format how data should be saved: ");
+            infoControl.setInfoText("Save Format:", "Defines the Format how data should be saved: ");
         }
 
         private void label1_MouseEnter(object sender, EventArgs e)
@@ -128,7 +128,7 @@ namespace TestNodeConsole
 
         public void setInfoLabel(string item, string description)
         {
-            infoContr.setInfoText(item, description);
+            infoControl.setInfoText(item, description);
         }
 
         private void panel_Recording_Info_MouseEnter(object sender, EventArgs e)
@@ -156,7 +156,7 @@ namespace TestNodeConsole
 
         private void RecordingControl_SizeChanged(object sender, EventArgs e)
         {
-            infoContr.Place(false);
+            infoControl.Place(false);
         }
 
         private void RecordingControl_MouseLeave(object sender, EventArgs e)

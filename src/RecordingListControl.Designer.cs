@@ -64,7 +64,7 @@ namespace TestNodeConsole
             this.listView.MouseMove += new System.Windows.Forms.MouseEventHandler(this.listView_MouseMove);
             this.listView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.listView_MouseDown);
             this.listView.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnDragEnter);
-            this.listView.KeyDown += new System.Windows.Forms.KeyEventHandler(this.deviceListView_KeyDown);
+            this.listView.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listView_KeyDown);
             this.listView.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.OnItemDrag);
             this.listView.DragOver += new System.Windows.Forms.DragEventHandler(this.OnDragOver);
             // 

@@ -30,7 +30,7 @@ namespace TestNodeConsole
 
         //  dialog fields
 
-        private InfoControl ic;
+        private InfoControl infoControl;
 
         private bool selected;
 
@@ -69,7 +69,7 @@ namespace TestNodeConsole
         /// <param name="infoControl"></param>
         public void SetInfoControl(InfoControl infoControl)
         {
-            ic = infoControl;
+            this.infoControl = infoControl;
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace TestNodeConsole
                         && path[path.Length - 1].Substring(0, 2) == "MK")
                     {
                         using (Bitmap icon = new Bitmap(filePath))
-                            imageList.Images.Add(filePath, (Image)new Bitmap(icon));
+                            imageList.Images.Add(filePath, new Bitmap(icon));
                         imageList.Images.SetKeyName(index, path[path.Length - 1].Substring(2, path[path.Length - 1].IndexOf(".") - 2));
                         index++;
                     }
@@ -246,7 +246,7 @@ namespace TestNodeConsole
         }
 
         //zum Löschen eines Devices über die Tastatur
-        private void deviceListView_KeyDown(object sender, KeyEventArgs e)
+        private void listView_KeyDown(object sender, KeyEventArgs e)
         {
             switch (e.KeyCode)
             {

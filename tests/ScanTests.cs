@@ -100,7 +100,7 @@ namespace TestNodeConsole.Tests
 
                 WindowTests.Find<ListView>(dialog, "listViewDevices").Items[1].Selected = true;
 
-                string[] labels = { "label_Type", "label_Name", "label_Serial", "label_Static", "label_IP", "label1", "label_Mac", "label_AdapterInfo" };
+                string[] labels = { "label_Type", "label_Name", "label_Serial", "label_Static", "label_IP", "label_DHCP", "label_Mac", "label_AdapterInfo" };
                 Assert.Equal(new[] { "Type: 999", "Name: Test bench", "Serial Number: 4711", "Stat. IP address: 10.1.1.11",
                     "Act. IP address: 192.168.1.11", "DHCP Mode: off", "Mac Address: 00:11:22:33:44:66", "Adapter: " + scanFile },
                     labels.Select(name => WindowTests.Find<Label>(dialog, name).Text));

@@ -10,18 +10,18 @@ namespace ScanDLL
     public class Dialog : Form
     {
         private ListView listViewDevices;
-        private int extCMD;
-        private int scanTM;
+        private int useEXT;
+        private int scanTime;
         private System.Collections.ArrayList devList;
         private bool ready;
         private String adapter;
        
-        public Dialog(int ex, int st)
+        public Dialog(int useEXT, int scanTime)
         {
            
             InitializeComponent();
-            this.extCMD = ex;
-            this.scanTM = st;
+            this.useEXT = useEXT;
+            this.scanTime = scanTime;
                
             this.devList = new System.Collections.ArrayList();
             ready = false;
@@ -44,10 +44,10 @@ namespace ScanDLL
             StringBuilder error = new StringBuilder(1024);
             ListViewItem desc;
             int status;
-            char device_tab = Convert.ToChar("\t");
+            char device_tab = '\t';
 
             //find first response of device in network
-            status = _CDDLG_IdentifyDevices_First(extCMD, scanTM, adapterInfo, deviceInfo, error);
+            status = _CDDLG_IdentifyDevices_First(useEXT, scanTime, adapterInfo, deviceInfo, error);
             while (status == 0)
             {
                 String[] parts = deviceInfo.ToString().Split(device_tab);
@@ -105,7 +105,7 @@ namespace ScanDLL
         private Label label_Mac;
         private Label label_IP;
         private Label label_Static;
-        private Label label1;
+        private Label label_DHCP;
         private Label label_AdapterInfo;
 
        
@@ -133,7 +133,7 @@ namespace ScanDLL
             this.label_Mac = new System.Windows.Forms.Label();
             this.label_IP = new System.Windows.Forms.Label();
             this.label_Static = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.Label();
+            this.label_DHCP = new System.Windows.Forms.Label();
             this.label_AdapterInfo = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.SuspendLayout();
@@ -248,15 +248,15 @@ namespace ScanDLL
             this.label_Static.TabIndex = 9;
             this.label_Static.Text = "Stat. IP address:";
             // 
-            // label1
+            // label_DHCP
             // 
-            this.label1.Anchor = System.Windows.Forms.AnchorStyles.Right;
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(425, 344);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(70, 13);
-            this.label1.TabIndex = 10;
-            this.label1.Text = "DHCP Mode:";
+            this.label_DHCP.Anchor = System.Windows.Forms.AnchorStyles.Right;
+            this.label_DHCP.AutoSize = true;
+            this.label_DHCP.Location = new System.Drawing.Point(425, 344);
+            this.label_DHCP.Name = "label_DHCP";
+            this.label_DHCP.Size = new System.Drawing.Size(70, 13);
+            this.label_DHCP.TabIndex = 10;
+            this.label_DHCP.Text = "DHCP Mode:";
             // 
             // label_AdapterInfo
             // 
@@ -274,7 +274,7 @@ namespace ScanDLL
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(620, 521);
             this.Controls.Add(this.label_AdapterInfo);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.label_DHCP);
             this.Controls.Add(this.label_Static);
             this.Controls.Add(this.label_IP);
             this.Controls.Add(this.label_Mac);
@@ -319,7 +319,7 @@ namespace ScanDLL
             label_Serial.Text = "Serial Number: " + parts[3];
             label_Static.Text = "Stat. IP address: " + parts[4];
             label_IP.Text = "Act. IP address: " + parts[5];
-            label1.Text = "DHCP Mode: " + parts[6];
+            label_DHCP.Text = "DHCP Mode: " + parts[6];
             label_Mac.Text = "Mac Address: " + parts[parts.Length - 1];
             label_AdapterInfo.Text = "Adapter: " + adapter;
         }

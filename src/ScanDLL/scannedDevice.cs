@@ -6,15 +6,15 @@ namespace ScanDLL
     {
         string ipAddress;
         string location;
-        string mKCode;
-        string firmWare;
+        string mkCode;
+        string firmware;
 
         public scannedDevice()
         {
             this.ipAddress = "0.0.0.0";
             this.location = "Undef";
-            this.mKCode = "MKx";
-            this.firmWare = "V0.0";
+            this.mkCode = "MKx";
+            this.firmware = "V0.0";
         }
 
         public String getIpAddress()
@@ -25,13 +25,13 @@ namespace ScanDLL
         {
             return this.location;
         }
-        public String getmKCode()
+        public String getMKCode()
         {
-            return this.mKCode;
+            return this.mkCode;
         }
         public String getFirmware()
         {
-            return this.firmWare;
+            return this.firmware;
         }
 
         public void setIPAddress(String IPAddress)
@@ -44,11 +44,11 @@ namespace ScanDLL
         }
         public void setMKCode(String MKCode)
         {
-            this.mKCode = MKCode;
+            this.mkCode = MKCode;
         }
         public void setFirmware(String Firmware)
         {
-            this.firmWare = Firmware;
+            this.firmware = Firmware;
         }
    }
    
