@@ -19,11 +19,10 @@ namespace TestNodeConsole
         }
         public void Connect()
         {
-            Byte[] data = new Byte[100];
             client = new TcpClient(hostname, port);
             stream = client.GetStream();
             
-            data = System.Text.Encoding.ASCII.GetBytes("gnode04");            
+            Byte[] data = System.Text.Encoding.ASCII.GetBytes("gnode04");
             stream.Write(data, 0, data.Length);
             stream.Read(new Byte[100], 0, 100);
         }

@@ -66,7 +66,6 @@ namespace ScanDLL
 
 
                 desc = new ListViewItem(parts[1]+ "\r\n" + parts[5]);
-                desc.Text = parts[1] + "\r\n" + parts[5];
                 listViewDevices.Items.Add(desc);
 
                 status = _CDDLG_IdentifyDevices_Next(adapterInfo, deviceInfo, error);
