@@ -29,13 +29,11 @@ namespace TestNodeConsole
             SaveDurationUpDown.Text = rec.SaveDuration;
             if (rec.StatisticDir != null)
             {
-                checkBox_Statistic.Checked = true;
                 TextBox_Statistics.Text = rec.StatisticDir;
                 numericUpDown_Statistic_Duration.Text = rec.StatisticDuration;
             }
             if (rec.FTPSite != null)
             {
-                checkBox_FTP.Checked = true;
                 FTPSiteTextBox.Text = rec.FTPSite;
                 FTPUserTextBox.Text = rec.FTPUser;
                 FTPPassTextBox.Text = rec.FTPPass;
